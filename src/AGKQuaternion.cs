@@ -280,9 +280,8 @@ namespace AgkSharp
                 q2 = -q;
             }
 
-            // This branch only catches rounding above 1; an exact dot of 1 still reaches the
-            // division by sin(0) below.
-            if (cosTheta > 1.0f)
+            // A dot of 1 or above (equal rotations, or rounding) would divide by sin(0) below.
+            if (cosTheta >= 1.0f)
             {
                 return new AGKQuaternion(AgkMath.Mix(X, q2.X, s),
                     AgkMath.Mix(Y, q2.Y, s),
@@ -350,14 +349,15 @@ namespace AgkSharp
         }
 
         /// <summary>
-        /// Builds a basis whose +Z points away from direction; up and direction must not be
-        /// parallel, and neither the right nor the up axis is normalized.
+        /// Builds a basis whose +Z points away from direction, which must be unit length; up and
+        /// direction must not be parallel. The right axis is normalized, so up need not be
+        /// perpendicular to direction.
         /// </summary>
         public AGKQuaternion CreateLookAt(AGKVector3 direction, AGKVector3 up)
         {
             AGKMatrix4 mat = new AGKMatrix4(AGKMatrix4.Identity);
             AGKVector3 front = -direction;
-            AGKVector3 right = up.Cross(front);
+            AGKVector3 right = up.Cross(front).Normal;
             AGKVector3 upn = front.Cross(right);
 
             mat.Column(2, new AGKVector4(front, 0f));
@@ -443,19 +443,19 @@ namespace AgkSharp
                 case 1:
                     W = (q2.M[1, 2] - q2.M[2, 1]) * mult;
                     X = biggestVal;
-                    Y = (q2.M[0, 1] - q2.M[1, 0]) * mult;
-                    Z = (q2.M[2, 0] - q2.M[0, 2]) * mult;
+                    Y = (q2.M[0, 1] + q2.M[1, 0]) * mult;
+                    Z = (q2.M[2, 0] + q2.M[0, 2]) * mult;
                     break;
                 case 2:
                     W = (q2.M[2, 0] - q2.M[0, 2]) * mult;
-                    X = (q2.M[0, 1] - q2.M[1, 0]) * mult;
+                    X = (q2.M[0, 1] + q2.M[1, 0]) * mult;
                     Y = biggestVal;
-                    Z = (q2.M[1, 2] - q2.M[2, 1]) * mult;
+                    Z = (q2.M[1, 2] + q2.M[2, 1]) * mult;
                     break;
                 case 3:
                     W = (q2.M[0, 1] - q2.M[1, 0]) * mult;
-                    X = (q2.M[2, 0] - q2.M[0, 2]) * mult;
-                    Y = (q2.M[1, 2] - q2.M[2, 1]) * mult;
+                    X = (q2.M[2, 0] + q2.M[0, 2]) * mult;
+                    Y = (q2.M[1, 2] + q2.M[2, 1]) * mult;
                     Z = biggestVal;
                     break;
                 default: break;
@@ -496,11 +496,11 @@ namespace AgkSharp
         public float GetEulerY()
         {
             float eulery = 2f * (X * Z + W * Y);
-            // Returns 0 only when both terms are within epsilon; otherwise the result is
-            // 2·atan2(Y, W), not a full yaw from all components.
+            // Returns 0 only when both terms are within epsilon; otherwise the yaw from all
+            // components.
             if (Math.Abs(W * W - X * X - Y * Y + Z * Z) > float.Epsilon || Math.Abs(eulery) > float.Epsilon)
             {
-                return (float)Math.Atan2(Y, W) * 2 * 57.29578f;
+                return (float)Math.Atan2(eulery, W * W - X * X - Y * Y + Z * Z) * 57.29578f;
             }
             return 0;
         }
@@ -509,7 +509,7 @@ namespace AgkSharp
         {
             Set(this * CreateFromAngleAxis(value, AGKVector3.Vector3Up));
         }
-        public float EulerZ => (float)Math.Atan2(2 * (X * Y + W * Z), W * W + X * X - Y * Y - Z * Z) * 57.29578f;
+        public float EulerZ => (float)Math.Atan2(2 * (X * Y + W * Z), W * W - X * X + Y * Y - Z * Z) * 57.29578f;
 
         public void Roll(float value)
         {

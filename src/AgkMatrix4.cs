@@ -166,7 +166,7 @@ namespace AgkSharp
             AGKVector3 front = (position - eye).Normal;
             AGKVector3 right = front.Cross(up).Normal;
             AGKVector3 upn = right.Cross(front).Normal;
-            AGKMatrix4 result = new AGKMatrix4();
+            AGKMatrix4 result = new AGKMatrix4(AGKMatrix4.Identity);
 
             result.M[0, 0] = right.X;
             result.M[1, 0] = right.Y;
@@ -525,25 +525,25 @@ namespace AgkSharp
                     {
                         W = (this.M[1, 2] - this.M[2, 1]) * mult,
                         X = biggestVal,
-                        Y = (this.M[0, 1] - this.M[1, 0]) * mult,
-                        Z = (this.M[2, 0] - this.M[0, 2]) * mult
+                        Y = (this.M[0, 1] + this.M[1, 0]) * mult,
+                        Z = (this.M[2, 0] + this.M[0, 2]) * mult
                     };
                     break;
                 case 2:
                     quat = new AGKVector4
                     {
                         W = (this.M[2, 0] - this.M[0, 2]) * mult,
-                        X = (this.M[0, 1] - this.M[1, 0]) * mult,
+                        X = (this.M[0, 1] + this.M[1, 0]) * mult,
                         Y = biggestVal,
-                        Z = (this.M[1, 2] - this.M[2, 1]) * mult
+                        Z = (this.M[1, 2] + this.M[2, 1]) * mult
                     };
                     break;
                 case 3:
                     quat = new AGKVector4
                     {
                         W = (this.M[0, 1] - this.M[1, 0]) * mult,
-                        X = (this.M[2, 0] - this.M[0, 2]) * mult,
-                        Y = (this.M[1, 2] - this.M[2, 1]) * mult,
+                        X = (this.M[2, 0] + this.M[0, 2]) * mult,
+                        Y = (this.M[1, 2] + this.M[2, 1]) * mult,
                         Z = biggestVal
                     };
                     break;
@@ -553,9 +553,8 @@ namespace AgkSharp
         }
 
         /// <summary>
-        /// Writes only the 3×3 rotation block; row and column 3 keep whatever was there, which for
-        /// a new matrix leaves M[3,3] at 0. Scale is applied before translation, so the position is
-        /// scaled as well.
+        /// Writes the 3×3 rotation block and M[3,3] = 1; the rest of row and column 3 keeps whatever
+        /// was there. Scale is applied before translation, so the position is scaled as well.
         /// </summary>
         private void Set(AGKQuaternion rotation, AGKVector3 position = null, AGKVector3 scale = null)
         {
@@ -577,6 +576,7 @@ namespace AgkSharp
             M[2, 0] = 2 * (xz2 + yw2);
             M[2, 1] = 2 * (yz2 - xw2);
             M[2, 2] = 1 - 2 * (xx2 + yy2);
+            M[3, 3] = 1;
 
             if (scale != null)
             {
