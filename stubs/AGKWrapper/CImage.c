@@ -198,11 +198,11 @@ FN(CImage, int, GetRawData, (CImage *img, unsigned char **data))
 
 FN(CImage, int, GetRawDataFull, (CImage *img, unsigned char **data)) { return CImage_GetRawData(img, data); }
 
-/* The PNG's length is read from its chunks: an 8-byte signature, then length, type, data and
-   CRC for each chunk up to IEND. */
+/* The PNG's length is read from its chunks: the 8-byte signature, then length, type, data and
+   CRC for each chunk up to IEND. Data that does not start with the signature is no PNG. */
 FN(CImage, int, LoadPNGFromMemory, (CImage *img, const unsigned char *data, const int *subImageData, unsigned numSubImages, int blackToAlpha))
 {
-    if (!img || !data)
+    if (!img || !data || memcmp(data, "\x89PNG\r\n\x1a\n", 8))
         return 0;
     size_t len = 8;
     for (;;) {
