@@ -9,7 +9,8 @@
 #define EXPORT(cls, name) __asm__("\"AGKWrapper::" #cls "::" #name "\"")
 /* Declares an entry point under its exported name, then starts its definition. */
 #define FN(cls, ret, name, args) ret cls##_##name args EXPORT(cls, name); ret cls##_##name args
-/* A getter or setter of one field; a NULL object reads 0 and ignores a write. */
+/* A getter of one field (or of an expression that starts with one) and a setter of one field;
+   a NULL object reads 0 and ignores a write. */
 #define GETTER(cls, type, name, field) FN(cls, type, name, (cls *o)) { return o ? o->field : 0; }
 #define SETTER(cls, type, name, field) FN(cls, void, name, (cls *o, type v)) { if (o) o->field = v; }
 

@@ -8,12 +8,6 @@ namespace AgkSharp.Tests
 {
     public class SpriteTests
     {
-        static void Near(float x, float y, AGKVector2 v)
-        {
-            Assert.Equal(x, v.X, 3);
-            Assert.Equal(y, v.Y, 3);
-        }
-
         /// <summary>
         /// A sprite showing a blank image of that size, placed at (x, y).
         /// </summary>
@@ -67,15 +61,15 @@ namespace AgkSharp.Tests
             var sprite = new AgkSprite(new AgkImage(40, 20));
             sprite.Position = new AGKVector2(5, 6);
             sprite.Z = 3;
-            Near(5, 6, sprite.Position);
+            VectorTests.Near(5, 6, sprite.Position);
             Assert.Equal(3f, sprite.GetZ());
             sprite.Offset = new AGKVector2(2, 1);
-            Near(7, 7, new AGKVector2(sprite.GetXByOffset(), sprite.GetYByOffset()));
+            VectorTests.Near(7, 7, new AGKVector2(sprite.GetXByOffset(), sprite.GetYByOffset()));
             sprite.SetPositionByOffset(0, 0);
-            Near(-2, -1, sprite.Position);
+            VectorTests.Near(-2, -1, sprite.Position);
             sprite.SetX(1);
             sprite.SetY(2);
-            Near(1, 2, sprite.Position);
+            VectorTests.Near(1, 2, sprite.Position);
             sprite.Angle = 90;
             Assert.Equal((float)Math.PI / 2, sprite.AngleRad, 4);
             sprite.SetAngleRad((float)Math.PI);
@@ -84,23 +78,23 @@ namespace AgkSharp.Tests
             Assert.Equal(4, sprite.GetDepth());
 
             sprite.SetSize(10);
-            Near(10, 5, sprite.Size);
+            VectorTests.Near(10, 5, sprite.Size);
             sprite.SetSize(-1, 40);
-            Near(80, 40, sprite.Size);
+            VectorTests.Near(80, 40, sprite.Size);
             sprite.SetSize();
-            Near(40, 20, sprite.Size);
+            VectorTests.Near(40, 20, sprite.Size);
             sprite.Size = new AGKVector2(4, 2);
             sprite.Scale = new AGKVector2(2, 3);
-            Near(8, 6, sprite.Size);
-            Near(2, 3, new AGKVector2(sprite.ScaleX, sprite.GetScaleY()));
+            VectorTests.Near(8, 6, sprite.Size);
+            VectorTests.Near(2, 3, new AGKVector2(sprite.ScaleX, sprite.GetScaleY()));
 
             // scaling by offset keeps the offset point where it is
             var byOffset = new AgkSprite(new AgkImage(10, 10));
             byOffset.SetOffset(5, 5);
             byOffset.SetPosition(100, 100);
             byOffset.SetScaleByOffset(2, 2);
-            Near(105, 105, new AGKVector2(byOffset.GetXByOffset(), byOffset.GetYByOffset()));
-            Near(95, 95, byOffset.Position);
+            VectorTests.Near(105, 105, new AGKVector2(byOffset.GetXByOffset(), byOffset.GetYByOffset()));
+            VectorTests.Near(95, 95, byOffset.Position);
             Assert.Equal(20f, byOffset.Width);
         }
 
@@ -259,8 +253,8 @@ namespace AgkSharp.Tests
             var b = Box(15, 4);
             Assert.False(a.GetCollision(b));
             Assert.Equal(5f, a.GetDistance(b), 4);
-            Near(10, 7, a.DistancePoint1);
-            Near(15, 7, a.DistancePoint2);
+            VectorTests.Near(10, 7, a.DistancePoint1);
+            VectorTests.Near(15, 7, a.DistancePoint2);
             b.SetPosition(13, 14);
             Assert.Equal(5f, a.GetDistance(b), 4);
             b.SetPosition(5, 5);
@@ -274,8 +268,8 @@ namespace AgkSharp.Tests
             var sprite = Box(100, 50, 20, 10);
             sprite.SetOffset(10, 5);
             sprite.Angle = 90;
-            Near(110, 58, new AGKVector2(sprite.GetWorldXFromPoint(3, 0), sprite.GetWorldYFromPoint(3, 0)));
-            Near(3, 0, new AGKVector2(sprite.GetXFromWorld(110, 58), sprite.GetYFromWorld(110, 58)));
+            VectorTests.Near(110, 58, new AGKVector2(sprite.GetWorldXFromPoint(3, 0), sprite.GetWorldYFromPoint(3, 0)));
+            VectorTests.Near(3, 0, new AGKVector2(sprite.GetXFromWorld(110, 58), sprite.GetYFromWorld(110, 58)));
             sprite.SetScale(2, 2);
             Assert.Equal(8f, sprite.GetXFromPixel(4));
             Assert.Equal(6f, sprite.GetYFromPixel(3));
@@ -305,7 +299,7 @@ namespace AgkSharp.Tests
             var sprite = Box(0, 0, 20, 10);
             Assert.Equal(0, sprite.NumShapes);
             sprite.CalculatePhysicsCOM();
-            Near(10, 5, sprite.PhysicsCOM);
+            VectorTests.Near(10, 5, sprite.PhysicsCOM);
             sprite.SetShapeBox(0, 0, 4, 2);
             sprite.AddShapeCircle(1, 1, 3);
             var points = Marshal.AllocHGlobal(6 * sizeof(float));
@@ -323,7 +317,7 @@ namespace AgkSharp.Tests
             Assert.Equal(new[] { 4f, 2f }, new[] { sprite.GetShapeVertexX(0, 2), sprite.GetShapeVertexY(0, 2) });
             Assert.Equal(6f, sprite.GetShapeVertexY(2, 2));
             sprite.CalculatePhysicsCOM();
-            Near(2, 10f / 7, sprite.PhysicsCOM);
+            VectorTests.Near(2, 10f / 7, sprite.PhysicsCOM);
             sprite.ClearAdditionalShapes();
             Assert.Equal(1, sprite.NumShapes);
             sprite.SetShapePolygon(3, 0, 1, 1);
@@ -335,7 +329,7 @@ namespace AgkSharp.Tests
             Assert.Equal(2, sprite.GetShapeNumVertices(0));
             Assert.Equal(0f, sprite.GetShapeVertexX(0, 5));
             sprite.SetPhysicsCOM(1, 2);
-            Near(1, 2, new AGKVector2(sprite.PhysicsCOMX, sprite.GetPhysicsCOMY()));
+            VectorTests.Near(1, 2, new AGKVector2(sprite.PhysicsCOMX, sprite.GetPhysicsCOMY()));
         }
 
         [Fact]
@@ -372,7 +366,7 @@ namespace AgkSharp.Tests
             Assert.Equal(2f, sprite.GetPhysicsMass());
             sprite.PhysicsVelocity = new AGKVector2(60, 0);
             sprite.SetPhysicsLinearImpulse(new AGKVector2(0, 0), new AGKVector2(0, 120));
-            Near(60, 60, sprite.PhysicsVelocity);
+            VectorTests.Near(60, 60, sprite.PhysicsVelocity);
             sprite.SetPhysicsForce(0, 0, 240, 0);
             Assert.Equal(62f, sprite.GetPhysicsVelocityX(), 4);
             sprite.SetPhysicsAngularVelocity(1);
@@ -380,7 +374,7 @@ namespace AgkSharp.Tests
             sprite.SetPhysicsTorque(120);
             Assert.Equal(3f, sprite.GetPhysicsAngularVelocity(), 4);
             sprite.UpdatePhysics();
-            Near(62f / 60, 1, sprite.Position);
+            VectorTests.Near(62f / 60, 1, sprite.Position);
             Assert.Equal(3f / 60 * 57.29578f, sprite.Angle, 3);
             sprite.SetPhysicsFriction(0.5f);
             sprite.SetPhysicsRestitution(0.5f);
@@ -394,7 +388,7 @@ namespace AgkSharp.Tests
             Assert.Equal(0f, still.X);
             sprite.SetPhysicsOff();
             sprite.UpdatePhysics();
-            Near(62f / 60, 1, sprite.Position);
+            VectorTests.Near(62f / 60, 1, sprite.Position);
         }
 
         [Fact]
@@ -409,13 +403,13 @@ namespace AgkSharp.Tests
                 s.SetPhysicsOn(ESpritePhysicsMode.Dynamic);
             }
             Assert.True(a.GetPhysicsCollision(b));
-            Near(9, 7, a.PhysicsCollision);
-            Near(5009, 5007, a.PhysicsCollisionWorld);
+            VectorTests.Near(9, 7, a.PhysicsCollision);
+            VectorTests.Near(5009, 5007, a.PhysicsCollisionWorld);
             Assert.False(a.GetPhysicsCollision(far));
 
             Assert.Equal(1, a.GetFirstContact());
             Assert.Equal(b.SpriteID, a.GetContactSprite2().SpriteID);
-            Near(5009, 5007, a.ContactWorld);
+            VectorTests.Near(5009, 5007, a.ContactWorld);
             Assert.Equal(0, a.GetNextContact());
             Assert.Equal(0f, a.GetContactWorldX());
             Assert.Equal(1, a.GetFirstContact());

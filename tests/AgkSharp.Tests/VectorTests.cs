@@ -5,7 +5,7 @@ namespace AgkSharp.Tests
 {
     public class VectorTests
     {
-        static void Near(float x, float y, AGKVector2 v)
+        internal static void Near(float x, float y, AGKVector2 v)
         {
             Assert.Equal(x, v.X, 4);
             Assert.Equal(y, v.Y, 4);
