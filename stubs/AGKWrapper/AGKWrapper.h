@@ -13,6 +13,8 @@
    a NULL object reads 0 and ignores a write. */
 #define GETTER(cls, type, name, field) FN(cls, type, name, (cls *o)) { return o ? o->field : 0; }
 #define SETTER(cls, type, name, field) FN(cls, void, name, (cls *o, type v)) { if (o) o->field = v; }
+/* Reads a flag of one field and clears it. */
+#define CHECKER(cls, name, field) FN(cls, int, name, (cls *o)) { int v = o && o->field; if (o) o->field = 0; return v; }
 
 typedef struct {
     void **items;

@@ -309,22 +309,8 @@ GETTER(CSprite, CImage *, GetFontImage, fontImage)
 GETTER(CSprite, int, GetDepthChanged, depthChanged)
 GETTER(CSprite, int, GetTextureChanged, textureChanged)
 GETTER(CSprite, int, GetTransparencyChanged, transparencyChanged)
-
-FN(CSprite, int, CheckDepthChanged, (CSprite *s))
-{
-    int changed = s && s->depthChanged;
-    if (s)
-        s->depthChanged = 0;
-    return changed;
-}
-
-FN(CSprite, int, CheckTextureChanged, (CSprite *s))
-{
-    int changed = s && s->textureChanged;
-    if (s)
-        s->textureChanged = 0;
-    return changed;
-}
+CHECKER(CSprite, CheckDepthChanged, depthChanged)
+CHECKER(CSprite, CheckTextureChanged, textureChanged)
 
 /* User data */
 GETTER(CSprite, void *, GetUserData, userData)

@@ -180,13 +180,7 @@ GETTER(CText, int, GetTextureChanged0, textureChanged)
 GETTER(CText, int, GetTransparencyChanged0, transparencyChanged)
 FN(CText, int, IsManaged0, (CText *t)) { return 0; }
 
-FN(CText, int, CheckDepthChanged0, (CText *t))
-{
-    int changed = t && t->depthChanged;
-    if (t)
-        t->depthChanged = 0;
-    return changed;
-}
+CHECKER(CText, CheckDepthChanged0, depthChanged)
 
 /* Per character: an index outside the string sets nothing and reads 0. */
 #define CHAR(t, i) (t && i < (unsigned)t->length ? &t->chars[i] : NULL)

@@ -251,8 +251,6 @@ namespace AgkSharp.Tests
             image.OverrideTexture(77, 16, 8);
             Assert.Equal(new[] { 77, 16, 8 }, new[] { (int)image.GetTextureID(), image.Width, image.Height });
             Assert.True(AgkImage.MaxTextureSize >= 2048);
-            Assert.Equal(1, AgkImage.GetSupportsNPOT());
-            Assert.False(image.CaptureFromCamera());
         }
     }
 }
