@@ -295,20 +295,20 @@ namespace AgkSharp
 
         /// <summary>
         /// Applies angle a in degrees about v in local space (this * q) and stores the result; the
-        /// returned object is a new instance with the same values.
+        /// returned object is a new instance with the same values. A zero quaternion is first reset
+        /// to the identity.
         /// </summary>
         public AGKQuaternion Rotate(float a, AGKVector3 v)
         {
             if (Length < float.Epsilon)
             {
                 Set(AGKQuaternion.Identity);
-                return this;
             }
 
-            // Normalizes the caller's vector in place.
+            // Normalizes a copy, so the caller's vector keeps its length.
             if (!v.IsNormal)
             {
-                v.Normalize();
+                v = v.Normal;
             }
 
             float angle = a * AgkMath.ToRadian;
@@ -322,12 +322,11 @@ namespace AgkSharp
 
         /// <summary>
         /// Overwrites this with an axis-angle rotation; v is used as given, so a non-unit axis
-        /// yields a non-unit quaternion. The length check only decides whether this was zero
-        /// beforehand.
+        /// yields a non-unit quaternion, and a zero axis gives the identity.
         /// </summary>
         public AGKQuaternion AngleAxis(float a, AGKVector3 v)
         {
-            if (Length < float.Epsilon)
+            if (v.Length < float.Epsilon)
             {
                 Set(AGKQuaternion.Identity);
                 return this;

@@ -9,8 +9,7 @@ namespace AgkSharp
     public class AGKVector2
     {
         /// <summary>
-        /// These shared instances are mutable, so setting X or Y on one changes it for every user,
-        /// including Refract, which returns Vector2Zero itself.
+        /// These shared instances are mutable, so setting X or Y on one changes it for every user.
         /// </summary>
         public static readonly AGKVector2 Vector2One = new AGKVector2(1);
         public static readonly AGKVector2 Vector2Zero = new AGKVector2(0);
@@ -491,8 +490,8 @@ namespace AgkSharp
 
         /// <summary>
         /// Expects this vector and n to be unit length, with eta as the ratio of refractive
-        /// indices. A negative discriminant means total internal reflection and returns the shared
-        /// zero vector.
+        /// indices. A negative discriminant means total internal reflection and returns a new zero
+        /// vector.
         /// </summary>
         public AGKVector2 Refract(AGKVector2 n, float eta)
         {
@@ -500,7 +499,7 @@ namespace AgkSharp
             float disc = 1 - eta * eta * (1 - proj * proj);
             if (disc < 0)
             {
-                return Vector2Zero;
+                return new AGKVector2(0);
             }
 
             // disc is reused here to hold the scale applied to the normal.
@@ -518,7 +517,7 @@ namespace AgkSharp
             float disc = 1 - eta * eta * (1 - proj * proj);
             if (disc < 0)
             {
-                return Vector2Zero;
+                return new AGKVector2(0);
             }
 
             disc = eta * proj + Agk.Sqrt(disc);

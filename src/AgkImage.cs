@@ -13,25 +13,32 @@ namespace AgkSharp
         /// </summary>
         private EMinMagFilter minFilter = EMinMagFilter.Linear;
         private EMinMagFilter magFilter = EMinMagFilter.Linear;
+        /// <summary>
+        /// False for a wrapper around an existing pointer or id: that image belongs to whoever
+        /// made it, so only the wrapper that created it releases it.
+        /// </summary>
+        private readonly bool owned = true;
         
 
         
 
         /// <summary>
-        /// Wraps an existing native image pointer without creating a new one, and the finalizer
-        /// later releases it.
+        /// Wraps an existing native image pointer without creating a new one; the finalizer leaves
+        /// it to its owner.
         /// </summary>
         public AgkImage(IntPtr pImage) { 
             Image = pImage;
+            owned = false;
         }
 
         /// <summary>
         /// Looks up the native pointer for an engine image id through Agk rather than allocating a
-        /// new image.
+        /// new image; the engine keeps that image, so the finalizer does not release it.
         /// </summary>
         public AgkImage(uint ImageId)
         {
             Image = Agk.GetImagePtr(ImageId);
+            owned = false;
         }
 
         public AgkImage(string File) {
@@ -69,12 +76,14 @@ namespace AgkSharp
         
 
         /// <summary>
-        /// Each wrapper releases its native image when it is collected. This includes wrappers
-        /// built from an existing pointer or id, so several wrappers around one pointer each
-        /// release it.
+        /// Each wrapper that created its native image releases it when it is collected. Wrappers
+        /// built from an existing pointer or id leave it alone.
         /// </summary>
         ~AgkImage() {
-            Image_ReleaseImage(Image);
+            if (owned)
+            {
+                Image_ReleaseImage(Image);
+            }
         }
 
         /// <summary>
@@ -160,6 +169,8 @@ namespace AgkSharp
             // are copied into pData.
             int length = GetWidth() * GetHeight() * 4;
             IntPtr ptrToObj = Marshal.AllocHGlobal(length);
+            // Kept apart, because the native call may point ptrToObj at a buffer of its own.
+            IntPtr allocated = ptrToObj;
             // Stays -1 only if the native call throws before assigning; otherwise the native
             // return value is passed back unchanged.
             int result = -1;
@@ -175,9 +186,9 @@ namespace AgkSharp
             }
             finally
             {
-                // Frees whatever address ptrToObj holds after the native call, in the finally
-                // block, so it runs whether or not the copy succeeds.
-                Marshal.FreeHGlobal(ptrToObj);
+                // Frees the buffer allocated above, not a native one, in the finally block, so it
+                // runs whether or not the copy succeeds.
+                Marshal.FreeHGlobal(allocated);
             }
             return result;
         }
@@ -427,8 +438,8 @@ namespace AgkSharp
         {
             get
             {
-                // Same as GetParent: each read of the property allocates a fresh wrapper with its
-                // own finalizer.
+                // Same as GetParent: each read of the property allocates a fresh wrapper, which
+                // does not release the parent.
                 return new AgkImage(Image_GetParent(Image));
             }
         }

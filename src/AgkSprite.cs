@@ -391,12 +391,17 @@ namespace AgkSharp
 		/// </summary>
 		public IntPtr Sprite { get; }
 		/// <summary>
-		/// Wraps an existing native sprite without creating one. The finalizer still releases this
-		/// pointer, so the new object also takes part in its release.
+		/// False for a wrapper around an existing pointer, whose sprite belongs to whoever made it.
+		/// </summary>
+		private readonly bool owned = true;
+		/// <summary>
+		/// Wraps an existing native sprite without creating one. The finalizer leaves this pointer
+		/// to its owner.
 		/// </summary>
 		public AgkSprite(IntPtr pSprite)
 		{
 			Sprite = pSprite;
+			owned = false;
 		}
 		/// <summary>
 		/// Creates a new native sprite with the engine's defaults.
@@ -430,12 +435,15 @@ namespace AgkSharp
 		}
 		/// <summary>
 		/// Runs on the finalizer thread whenever the garbage collector reclaims this object, with
-		/// no Dispose path. Any other wrapper around the same pointer, from the IntPtr constructor
-		/// or GetContactSprite2, also releases it when it is collected.
+		/// no Dispose path. A wrapper from the IntPtr constructor or GetContactSprite2 does not
+		/// release the pointer.
 		/// </summary>
 		~AgkSprite()
 		{
-			Sprite_ReleaseSprite(this.Sprite);
+			if (owned)
+			{
+				Sprite_ReleaseSprite(this.Sprite);
+			}
 		}
 
 		/// <summary>
@@ -1900,8 +1908,7 @@ namespace AgkSharp
 			// Don't add a setter for a read-only property.  
 		}
 		/// <summary>
-		/// Wraps the other sprite's pointer in a new AgkSprite. That wrapper's finalizer also calls
-		/// ReleaseSprite on the pointer.
+		/// Wraps the other sprite's pointer in a new AgkSprite, which does not release it.
 		/// </summary>
 		public AgkSprite GetContactSprite2()
 		{

@@ -29,6 +29,16 @@ namespace AgkSharp.Tests
         }
 
         /// <summary>
+        /// Runs read, then lets the collector finalize the wrappers it left behind.
+        /// </summary>
+        internal static void Collected(Action read)
+        {
+            read();
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+        }
+
+        /// <summary>
         /// A 2 x 2 image: red, green / blue, transparent black.
         /// </summary>
         static AgkImage Quad()
@@ -171,6 +181,9 @@ namespace AgkSharp.Tests
             Assert.False(atlas.HasParent());
             Assert.Equal(new[] { 0f, 0f, 1f, 1f }, new[] { atlas.U1, atlas.V1, atlas.U2, atlas.V2 });
             Assert.Equal(IntPtr.Zero, atlas.Parent.Image);
+            // wrappers around the parent or around its id leave the image to its owner
+            Collected(() => { sub.GetParent(); _ = sub.Parent; _ = new AgkImage(atlas.ImageID); });
+            Assert.False(atlas.IsDeleting());
 
             var odd = new AgkImage(5, 3);
             Assert.Equal(new[] { 5, 3, 8, 4 }, new[] { odd.TotalWidth, odd.TotalHeight, odd.TotalWidth2, odd.TotalHeight2 });

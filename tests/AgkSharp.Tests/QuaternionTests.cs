@@ -79,8 +79,10 @@ namespace AgkSharp.Tests
         public void RotatePitchYawRoll()
         {
             var q = AGKQuaternion.Identity;
-            q.Rotate(90, new AGKVector3(0, 2, 0));
+            var axis = new AGKVector3(0, 2, 0);
+            q.Rotate(90, axis);
             Near(Yaw90, q);
+            Near(0, 2, 0, axis);
             var p = AGKQuaternion.Identity;
             p.Yaw(90);
             Near(Yaw90, p);
@@ -89,9 +91,11 @@ namespace AgkSharp.Tests
             var r = AGKQuaternion.Identity;
             r.Roll(90);
             Near(0, 1, 0, r.TransformVector(new AGKVector3(1, 0, 0)));
-            // a zero quaternion becomes the identity instead of rotating
+            // a zero quaternion is overwritten by AngleAxis, and turned from the identity by Rotate
+            Near(Yaw90, new AGKQuaternion(0).AngleAxis(90, AGKVector3.Vector3Up));
             var zero = new AGKQuaternion(0);
-            Near(AGKQuaternion.Identity, zero.AngleAxis(90, AGKVector3.Vector3Up));
+            zero.Rotate(90, AGKVector3.Vector3Up);
+            Near(Yaw90, zero);
         }
 
         [Fact]

@@ -409,6 +409,8 @@ namespace AgkSharp.Tests
 
             Assert.Equal(1, a.GetFirstContact());
             Assert.Equal(b.SpriteID, a.GetContactSprite2().SpriteID);
+            ImageTests.Collected(() => a.GetContactSprite2());
+            Assert.Equal(1u, b.Created);
             VectorTests.Near(5009, 5007, a.ContactWorld);
             Assert.Equal(0, a.GetNextContact());
             Assert.Equal(0f, a.GetContactWorldX());

@@ -70,8 +70,13 @@ namespace AgkSharp.Tests
             Near(0, -1, down.Refract(up, 1));
             var slant = new AGKVector2(0.6f, -0.8f);
             Near(0.3f, -0.9539392f, AGKVector2.Refract(slant, up, 0.5f));
-            // total internal reflection returns the shared zero vector
-            Assert.Same(AGKVector2.Vector2Zero, slant.Refract(up, 2));
+            // total internal reflection gives a zero vector of its own, so changing it leaves
+            // the shared zero vector at zero
+            var none = slant.Refract(up, 2);
+            Near(0, 0, none);
+            none.X = 5;
+            AGKVector2.Refract(slant, up, 2).Normalize();
+            Near(0, 0, AGKVector2.Vector2Zero);
         }
 
         [Fact]
