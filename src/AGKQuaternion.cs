@@ -32,14 +32,14 @@ namespace AgkSharp
         {
             get
             {
-                float temp1 = 1.0f - W * W;
-                if (temp1 <= 0.0f)
+                float sinHalfSqr = 1.0f - W * W;
+                if (sinHalfSqr <= 0.0f)
                 {
                     return new AGKVector3(0.0f, 0.0f, 1.0f);
                 }
 
-                float temp2 = 1.0f / (float)Math.Sqrt(temp1);
-                return new AGKVector3(X * temp2, Y * temp2, Z * temp2);
+                float invSinHalf = 1.0f / (float)Math.Sqrt(sinHalfSqr);
+                return new AGKVector3(X * invSinHalf, Y * invSinHalf, Z * invSinHalf);
             }
         }
 
@@ -158,11 +158,11 @@ namespace AgkSharp
         /// </summary>
         public AGKQuaternion Normalize()
         {
-            float invLength = Length;
-            X /= invLength;
-            Y /= invLength;
-            Z /= invLength;
-            W /= invLength;
+            float length = Length;
+            X /= length;
+            Y /= length;
+            Z /= length;
+            W /= length;
             return this;
         }
 
@@ -235,14 +235,7 @@ namespace AgkSharp
             if (cos < 1.0f)
             {
                 float angle = (float)Math.Acos(cos);
-                float sin1 = (float)Math.Sin((1.0 - s) * angle);
-                AGKQuaternion q2 = (this * sin1);
-
-                sin1 = (float)Math.Sin(s * angle);
-                AGKQuaternion q3 = (q * sin1);
-                q3 = (q2 + q3);
-                q3 = q3 / (float)Math.Sin(angle);
-                return q3;
+                return (this * (float)Math.Sin((1.0 - s) * angle) + q * (float)Math.Sin(s * angle)) / (float)Math.Sin(angle);
             }
 
             return new AGKQuaternion(AgkMath.Mix(X, q.X, s),
@@ -466,25 +459,25 @@ namespace AgkSharp
             // This is the sine of the pitch; near ±1 the pitch is gimbal-locked, so it is blended
             // with an angle derived from Atan2.
             float eulerx = -2f * (Y * Z - W * X);
-            float y = (float)Math.Asin(eulerx);
+            float angle = (float)Math.Asin(eulerx);
             if (eulerx > 0.999997f || eulerx < -0.999997f)
             {
-                float ny = 2f * (float)Math.Atan2(X, W);
-                if (ny > 1.5707961f)
+                float lockAngle = 2f * (float)Math.Atan2(X, W);
+                if (lockAngle > 1.5707961f)
                 {
-                    ny = 3.1415923f - ny;
+                    lockAngle = 3.1415923f - lockAngle;
                 }
-                else if (ny < -1.5707961f)
+                else if (lockAngle < -1.5707961f)
                 {
-                    ny = -3.1415923f - ny;
+                    lockAngle = -3.1415923f - lockAngle;
                 }
                 // factor runs from 1 at |eulerx| = 0.999997 down to 0 at 1, since 3e-6 × 333333.34
                 // ≈ 1.
                 float factor = 1f - Math.Abs(eulerx);
                 factor *= 333333.34f;
-                y = (y * factor) + (ny * (1 - factor));
+                angle = (angle * factor) + (lockAngle * (1 - factor));
             }
-            return y * 57.29578f;
+            return angle * AgkMath.ToDegrees;
         }
 
         public void Pitch(float value)
@@ -499,7 +492,7 @@ namespace AgkSharp
             // components.
             if (Math.Abs(W * W - X * X - Y * Y + Z * Z) > float.Epsilon || Math.Abs(eulery) > float.Epsilon)
             {
-                return (float)Math.Atan2(eulery, W * W - X * X - Y * Y + Z * Z) * 57.29578f;
+                return (float)Math.Atan2(eulery, W * W - X * X - Y * Y + Z * Z) * AgkMath.ToDegrees;
             }
             return 0;
         }
@@ -508,7 +501,7 @@ namespace AgkSharp
         {
             Set(this * CreateFromAngleAxis(value, AGKVector3.Vector3Up));
         }
-        public float EulerZ => (float)Math.Atan2(2 * (X * Y + W * Z), W * W - X * X + Y * Y - Z * Z) * 57.29578f;
+        public float EulerZ => (float)Math.Atan2(2 * (X * Y + W * Z), W * W - X * X + Y * Y - Z * Z) * AgkMath.ToDegrees;
 
         public void Roll(float value)
         {

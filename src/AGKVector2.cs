@@ -165,7 +165,6 @@ namespace AgkSharp
         }
         #endregion Operators
 
-        //Methods
         #region Instance Methods
 
         public AGKVector2 Normalize()

@@ -121,15 +121,15 @@ namespace AgkSharp
         {
             float right_left = r - l;
             float top_bottom = t - b;
-            float near_far = f - n;
+            float far_near = f - n;
             AGKMatrix4 result = new AGKMatrix4();
             result.M[0, 0] = 2.0f * n / right_left;
             result.M[1, 1] = 2.0f * n / top_bottom;
             result.M[2, 0] = (r + l) / right_left;
             result.M[2, 1] = (t + b) / top_bottom;
-            result.M[2, 2] = -(f + n) / near_far;
+            result.M[2, 2] = -(f + n) / far_near;
             result.M[2, 3] = -1.0f;
-            result.M[3, 2] = -(2.0f * f * n) / near_far;
+            result.M[3, 2] = -(2.0f * f * n) / far_near;
             return result;
         }
 
@@ -304,7 +304,6 @@ namespace AgkSharp
             Column(0, c0 * rot[0, 0] + c1 * rot[0, 1] + c2 * rot[0, 2]);
             Column(1, c0 * rot[1, 0] + c1 * rot[1, 1] + c2 * rot[1, 2]);
             Column(2, c0 * rot[2, 0] + c1 * rot[2, 1] + c2 * rot[2, 2]);
-            Column(3, Column(3));
 
             return this;
         }
@@ -323,7 +322,6 @@ namespace AgkSharp
             Column(0, Column(0) * scale.X);
             Column(1, Column(1) * scale.Y);
             Column(2, Column(2) * scale.Z);
-            Column(3, Column(3));
             return this;
         }
 
@@ -338,9 +336,7 @@ namespace AgkSharp
         /// </summary>
         public AGKMatrix4 Translate(AGKVector3 vec)
         {
-            // This is an alias, not a copy; the instance itself is changed.
-            AGKMatrix4 mat = this;
-            return mat.Column(3, mat.Column(0) * vec.X + mat.Column(1) * vec.Y + mat.Column(2) * vec.Z + mat.Column(3));
+            return Column(3, Column(0) * vec.X + Column(1) * vec.Y + Column(2) * vec.Z + Column(3));
         }
 
         public static AGKMatrix4 Translate(AGKMatrix4 mat, AGKVector3 vec)
@@ -478,34 +474,34 @@ namespace AgkSharp
         /// </summary>
         private AGKVector4 GetQuaternion()
         {
-            float m11 = this.M[0, 0] - this.M[1, 1] - this.M[2, 2];
-            float m22 = this.M[1, 1] - this.M[0, 0] - this.M[2, 2];
-            float m33 = this.M[2, 2] - this.M[0, 0] - this.M[1, 1];
-            float m44 = this.M[0, 0] + this.M[1, 1] + this.M[2, 2];
+            float fourXSqrMinus1 = this.M[0, 0] - this.M[1, 1] - this.M[2, 2];
+            float fourYSqrMinus1 = this.M[1, 1] - this.M[0, 0] - this.M[2, 2];
+            float fourZSqrMinus1 = this.M[2, 2] - this.M[0, 0] - this.M[1, 1];
+            float fourWSqrMinus1 = this.M[0, 0] + this.M[1, 1] + this.M[2, 2];
 
             int biggestIndex = 0;
-            float biggestVal = m44;
+            float biggestVal = fourWSqrMinus1;
 
-            if (m11 > biggestVal)
+            if (fourXSqrMinus1 > biggestVal)
             {
-                biggestVal = m11;
+                biggestVal = fourXSqrMinus1;
                 biggestIndex = 1;
             }
 
-            if (m22 > biggestVal)
+            if (fourYSqrMinus1 > biggestVal)
             {
-                biggestVal = m22;
+                biggestVal = fourYSqrMinus1;
                 biggestIndex = 2;
             }
 
-            if (m33 > biggestVal)
+            if (fourZSqrMinus1 > biggestVal)
             {
-                biggestVal = m33;
+                biggestVal = fourZSqrMinus1;
                 biggestIndex = 3;
             }
 
-            // For the identity, m44 = 3, giving W = sqrt(4)·0.5 = 1 and mult = 0.25, and all other
-            // parts become 0.
+            // For the identity, fourWSqrMinus1 = 3, giving W = sqrt(4)·0.5 = 1 and mult = 0.25, and
+            // all other parts become 0.
             biggestVal = (float)Math.Sqrt(biggestVal + 1.0) * 0.5f;
             float mult = 0.25f / biggestVal;
             AGKVector4 quat = AGKVector4.Vector4Zero;
@@ -558,24 +554,24 @@ namespace AgkSharp
         /// </summary>
         private void Set(AGKQuaternion rotation, AGKVector3 position = null, AGKVector3 scale = null)
         {
-            float xx2 = rotation.X * rotation.X;
-            float yy2 = rotation.Y * rotation.Y;
-            float zz2 = rotation.Z * rotation.Z;
-            float xz2 = rotation.X * rotation.Z;
-            float xy2 = rotation.X * rotation.Y;
-            float yz2 = rotation.Y * rotation.Z;
-            float xw2 = rotation.W * rotation.X;
-            float yw2 = rotation.W * rotation.Y;
-            float zw2 = rotation.W * rotation.Z;
-            M[0, 0] = 1 - 2 * (yy2 + zz2);
-            M[0, 1] = 2 * (xy2 + zw2);
-            M[0, 2] = 2 * (xz2 - yw2);
-            M[1, 0] = 2 * (xy2 - zw2);
-            M[1, 1] = 1 - 2 * (xx2 + zz2);
-            M[1, 2] = 2 * (yz2 + xw2);
-            M[2, 0] = 2 * (xz2 + yw2);
-            M[2, 1] = 2 * (yz2 - xw2);
-            M[2, 2] = 1 - 2 * (xx2 + yy2);
+            float xx = rotation.X * rotation.X;
+            float yy = rotation.Y * rotation.Y;
+            float zz = rotation.Z * rotation.Z;
+            float xz = rotation.X * rotation.Z;
+            float xy = rotation.X * rotation.Y;
+            float yz = rotation.Y * rotation.Z;
+            float xw = rotation.W * rotation.X;
+            float yw = rotation.W * rotation.Y;
+            float zw = rotation.W * rotation.Z;
+            M[0, 0] = 1 - 2 * (yy + zz);
+            M[0, 1] = 2 * (xy + zw);
+            M[0, 2] = 2 * (xz - yw);
+            M[1, 0] = 2 * (xy - zw);
+            M[1, 1] = 1 - 2 * (xx + zz);
+            M[1, 2] = 2 * (yz + xw);
+            M[2, 0] = 2 * (xz + yw);
+            M[2, 1] = 2 * (yz - xw);
+            M[2, 2] = 1 - 2 * (xx + yy);
             M[3, 3] = 1;
 
             if (scale != null)
