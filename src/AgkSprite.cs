@@ -469,7 +469,6 @@ namespace AgkSharp
 		public uint Created
 		{
 			get { return Sprite_GetCreated(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		/// <summary>
 		/// Reads and writes the native ID directly. Nothing here checks for duplicates among
@@ -538,7 +537,6 @@ namespace AgkSharp
 		public float OffsetX
 		{
 			get { return Sprite_GetOffsetX(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetOffsetY()
 		{
@@ -547,9 +545,7 @@ namespace AgkSharp
 		public float OffsetY
 		{
 			get { return Sprite_GetOffsetY(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
-		// New for convenience.
 		public AGKVector2 Offset
 		{
 			get { return new AGKVector2(OffsetX, OffsetY); }
@@ -587,7 +583,6 @@ namespace AgkSharp
 		public float Width
 		{
 			get { return Sprite_GetWidth(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetHeight()
 		{
@@ -596,7 +591,6 @@ namespace AgkSharp
 		public float Height
 		{
 			get { return Sprite_GetHeight(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetScaleX()
 		{
@@ -608,7 +602,6 @@ namespace AgkSharp
 		public float ScaleX
 		{
 			get { return Sprite_GetScaleX(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetScaleY()
 		{
@@ -617,7 +610,6 @@ namespace AgkSharp
 		public float ScaleY
 		{
 			get { return Sprite_GetScaleY(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public int GetDepth()
 		{
@@ -635,7 +627,6 @@ namespace AgkSharp
 		public int FrameCount
 		{
 			get { return Sprite_GetFrameCount(Sprite); }
-			// Don't add a setter for a read-only property.  
 		} 
 		public int GetCurrentFrame()
 		{
@@ -699,7 +690,6 @@ namespace AgkSharp
 		public bool DepthChanged
 		{
 			get { return Sprite_GetDepthChanged(Sprite); }
-			// Don't add a setter for a read-only property.  
 		} 
 		public bool CheckDepthChanged()
 		{
@@ -711,7 +701,6 @@ namespace AgkSharp
 		public bool IsDepthChanged
 		{
 			get { return Sprite_CheckDepthChanged(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public bool GetTextureChanged()
 		{
@@ -723,7 +712,6 @@ namespace AgkSharp
 		public bool TextureChanged
 		{
 			get { return Sprite_GetTextureChanged(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public bool CheckTextureChanged()
 		{
@@ -735,7 +723,6 @@ namespace AgkSharp
 		public bool IsTextureChanged
 		{
 			get { return Sprite_CheckTextureChanged(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public bool GetTransparencyChanged()
 		{
@@ -744,7 +731,6 @@ namespace AgkSharp
 		public bool TransparencyChanged
 		{
 			get { return Sprite_GetTransparencyChanged(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public bool GetVisible()
 		{
@@ -762,7 +748,6 @@ namespace AgkSharp
 		public bool InScreen
 		{
 			get { return Sprite_GetInScreen(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public bool GetActive()
 		{
@@ -834,7 +819,6 @@ namespace AgkSharp
 		public int ScrollMode
 		{
 			get { return Sprite_GetScrollMode(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		/// <summary>
 		/// Raw native int. Prefer Playing when only on or off matters.
@@ -850,7 +834,6 @@ namespace AgkSharp
 		public bool Playing
 		{
 			get { return Convert.ToBoolean(Sprite_GetPlaying(Sprite)); }
-			// Don't add a setter for a read-only property.  
 		}
 		public bool GetScissorOn()
 		{
@@ -859,7 +842,6 @@ namespace AgkSharp
 		public bool ScissorOn
 		{
 			get { return Sprite_GetScissorOn(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		/// <summary>
 		/// The clip rectangle comes back through out parameters. Here, at least, each value comes
@@ -893,7 +875,6 @@ namespace AgkSharp
 		public int ExistsAdditionalImages
 		{
 			get { return Sprite_HasAdditionalImages(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		/// <summary>
 		/// Converts an image pixel to a sprite coordinate. GetPixelFromX goes the other way, with
@@ -1051,7 +1032,6 @@ namespace AgkSharp
 		{
 			Sprite_SetSize(Sprite, iWidth, iHeight, bUpdateShape);
 		}
-		// New for convenience.
 		public AGKVector2 Size
 		{
 			get { return new AGKVector2(Width, Height); }
@@ -1061,7 +1041,6 @@ namespace AgkSharp
 		{
 			Sprite_SetScale(Sprite, x, y);
 		}
-		// New for convenience.
 		public AGKVector2 Scale
 		{
 			get { return new AGKVector2(ScaleX, ScaleY); }
@@ -1143,7 +1122,6 @@ namespace AgkSharp
 		public AGKVector2 UVOffset
 		{
 			set { Sprite_SetUVOffset(Sprite, value.X, value.Y); }
-			// Don't add a getter for a write-only property.  
 		}
 		public void SetUVScale(float scaleU, float scaleV)
 		{
@@ -1155,7 +1133,6 @@ namespace AgkSharp
 		public AGKVector2 UVScale
 		{
 			set { Sprite_SetUVScale(Sprite, value.X, value.Y); }
-			// Don't add a getter for a write-only property.  
 		}
 		public void FixToScreen(bool mode)
 		{
@@ -1401,7 +1378,6 @@ namespace AgkSharp
 		public float DistancePoint1X
 		{
 			get { return Sprite_GetDistancePoint1X(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetDistancePoint1Y()
 		{
@@ -1410,13 +1386,10 @@ namespace AgkSharp
 		public float DistancePoint1Y
 		{
 			get { return Sprite_GetDistancePoint1Y(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
-		// New for convenience.
 		public AGKVector2 DistancePoint1
 		{
 			get { return new AGKVector2(DistancePoint1X, DistancePoint1Y); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetDistancePoint2X()
 		{
@@ -1425,7 +1398,6 @@ namespace AgkSharp
 		public float DistancePoint2X
 		{
 			get { return Sprite_GetDistancePoint2X(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetDistancePoint2Y()
 		{
@@ -1434,13 +1406,10 @@ namespace AgkSharp
 		public float DistancePoint2Y
 		{
 			get { return Sprite_GetDistancePoint2Y(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
-		// New for convenience.
 		public AGKVector2 DistancePoint2
 		{
 			get { return new AGKVector2(DistancePoint2X, DistancePoint2Y); }
-			// Don't add a setter for a read-only property.  
 		}
 		/// <summary>
 		/// Contact points for this test are then read through the PhysicsCollision accessors.
@@ -1456,7 +1425,6 @@ namespace AgkSharp
 		public float PhysicsCollisionX
 		{
 			get { return Sprite_GetPhysicsCollisionX(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetPhysicsCollisionY()
 		{
@@ -1465,13 +1433,10 @@ namespace AgkSharp
 		public float PhysicsCollisionY
 		{
 			get { return Sprite_GetPhysicsCollisionY(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
-		// New for convenience.
 		public AGKVector2 PhysicsCollision
 		{
 			get { return new AGKVector2(PhysicsCollisionX, PhysicsCollisionY); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetPhysicsCollisionWorldX()
 		{
@@ -1480,7 +1445,6 @@ namespace AgkSharp
 		public float PhysicsCollisionWorldX
 		{
 			get { return Sprite_GetPhysicsCollisionWorldX(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetPhysicsCollisionWorldY()
 		{
@@ -1489,13 +1453,10 @@ namespace AgkSharp
 		public float PhysicsCollisionWorldY
 		{
 			get { return Sprite_GetPhysicsCollisionWorldY(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
-		// New for convenience.
 		public AGKVector2 PhysicsCollisionWorld
 		{
 			get { return new AGKVector2(PhysicsCollisionWorldX, PhysicsCollisionWorldY); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetPhysicsMass()
 		{
@@ -1589,7 +1550,6 @@ namespace AgkSharp
 		public int NumShapes
 		{
 			get { return Sprite_GetNumShapes(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		/// <summary>
 		/// shapeID and vertex are not range checked here.
@@ -1624,7 +1584,6 @@ namespace AgkSharp
 		public float PhysicsCOMX
 		{
 			get { return Sprite_GetPhysicsCOMX(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetPhysicsCOMY()
 		{
@@ -1633,13 +1592,10 @@ namespace AgkSharp
 		public float PhysicsCOMY
 		{
 			get { return Sprite_GetPhysicsCOMY(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
-		// New for convenience.
 		public AGKVector2 PhysicsCOM
 		{
 			get { return new AGKVector2(PhysicsCOMX, PhysicsCOMY); }
-			// Don't add a setter for a read-only property.  
 		}
 		public void SetGroup(int group, int shapeID = -1)
 		{
@@ -1809,7 +1765,6 @@ namespace AgkSharp
 		public float PhysicsVelocityX
 		{
 			get { return Sprite_GetPhysicsVelocityX(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetPhysicsVelocityY()
 		{
@@ -1818,7 +1773,6 @@ namespace AgkSharp
 		public float PhysicsVelocityY
 		{
 			get { return Sprite_GetPhysicsVelocityY(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetPhysicsAngularVelocity()
 		{
@@ -1887,7 +1841,6 @@ namespace AgkSharp
 		public float ContactWorldX
 		{
 			get { return Sprite_GetContactWorldX(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		public float GetContactWorldY()
 		{
@@ -1896,7 +1849,6 @@ namespace AgkSharp
 		public float ContactWorldY
 		{
 			get { return Sprite_GetContactWorldY(Sprite); }
-			// Don't add a setter for a read-only property.  
 		}
 		/// <summary>
 		/// Two native reads of the current contact, so only meaningful while walking the contact
@@ -1905,7 +1857,6 @@ namespace AgkSharp
 		public AGKVector2 ContactWorld
 		{
 			get { return new AGKVector2(ContactWorldX, ContactWorldY); }
-			// Don't add a setter for a read-only property.  
 		}
 		/// <summary>
 		/// Wraps the other sprite's pointer in a new AgkSprite, which does not release it.
