@@ -245,9 +245,6 @@ namespace AgkSharp
 
         public int DecodeQR(out String code)
         {
-            // Assigned before the call because an out parameter must be set on every path. The
-            // native call overwrites it.
-            code = "";
             // The string is marshalled from the native out parameter using the default string
             // marshalling for DllImport.
             return Image_DecodeQR(Image, out code);
@@ -346,18 +343,16 @@ namespace AgkSharp
 
         public string GetPath()
         {
-            IntPtr ptrToObj = Image_GetPath(Image);
             // Reads a null-terminated ANSI string from native memory. A null pointer yields null
             // rather than an empty string.
-            return Marshal.PtrToStringAnsi(ptrToObj);
+            return Marshal.PtrToStringAnsi(Image_GetPath(Image));
         }
 
         public string Path
         {
             get
             {
-                IntPtr ptrToObj = Image_GetPath(Image);
-                return Marshal.PtrToStringAnsi(ptrToObj);
+                return Marshal.PtrToStringAnsi(Image_GetPath(Image));
             }
         }
 

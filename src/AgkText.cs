@@ -18,7 +18,7 @@ namespace AgkSharp
         private EAlignment alignment;
         private float max_width;
         private bool bold;
-        private bool overwrite_scissor;
+        private bool override_scissor;
         private bool is_fixed;
         /// <summary>
         /// Holding the AgkImage here keeps the managed image object reachable while it is assigned
@@ -531,13 +531,12 @@ namespace AgkSharp
         }
 
         /// <summary>
-        /// The field name differs from the property name, but it is the same cached flag, and it
-        /// starts false.
+        /// Reads return the cached flag, which starts false.
         /// </summary>
         public bool OverrideScissor
         {
-            get { return overwrite_scissor; }
-            set { Text_SetOverrideScissor0(Text, overwrite_scissor=value); }
+            get { return override_scissor; }
+            set { Text_SetOverrideScissor0(Text, override_scissor=value); }
         }
 
         /// <summary>
